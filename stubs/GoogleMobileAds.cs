@@ -1,0 +1,38 @@
+// Stand-in for the ad SDK (GoogleMobileAds.Api): no network call; a loaded banner is printed and kept.
+using System;
+
+namespace GoogleMobileAds.Api {
+	public enum AdPosition {
+		Top
+	}
+
+	public class AdSize {
+		public static readonly AdSize Banner = new AdSize();
+	}
+
+	public class AdRequest {
+		public class Builder {
+			public AdRequest Build() {
+				return new AdRequest();
+			}
+		}
+	}
+
+	public class BannerView {
+		public static BannerView loaded;
+		public string adUnitId;
+		public AdSize size;
+		public AdPosition position;
+
+		public BannerView(string adUnitId, AdSize size, AdPosition position) {
+			this.adUnitId = adUnitId;
+			this.size = size;
+			this.position = position;
+		}
+
+		public void LoadAd(AdRequest request) {
+			loaded = this;
+			Console.WriteLine("banner: " + adUnitId + " 320x50 " + position);
+		}
+	}
+}
