@@ -8,6 +8,7 @@ namespace GoogleMobileAds.Api {
 
 	public class AdSize {
 		public static readonly AdSize Banner = new AdSize();
+		public override string ToString() => "320x50";
 	}
 
 	public class AdRequest {
@@ -32,7 +33,7 @@ namespace GoogleMobileAds.Api {
 
 		public void LoadAd(AdRequest request) {
 			loaded = this;
-			Console.WriteLine("banner: " + adUnitId + " 320x50 " + position);
+			Console.WriteLine("banner: " + adUnitId + " " + size + " " + position);
 		}
 	}
 }
