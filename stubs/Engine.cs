@@ -21,6 +21,7 @@ namespace UnityEngine {
 			objects = new List<GameObject>();
 			scene = name;
 			nextScene = null;
+			started.Clear();
 			Layout(name);
 		}
 

@@ -28,7 +28,7 @@ public class JobTests {
 		Assert.True(BannerView.loaded.adUnitId == "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX" && BannerView.loaded.position == AdPosition.Top);
 		foreach (string press in new[] { "StartGame NewScene", "Loadgame NewGame", "StartGame QuitGame", "Loadgame Quit" }) {
 			Begin("Menu");
-			Assert.Equal(press.Contains("Quit"), Host.Do(press).StartsWith("Menu") && Engine.quit);
+			Assert.Equal(press.Contains("Quit") ? "Menu True" : "Game False", Host.Do(press).Split(' ')[0] + " " + Engine.quit);
 		}
 	}
 
