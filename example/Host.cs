@@ -1,5 +1,4 @@
-// The start: it lays out the "Menu" and "Game" scenes as the editor would, loads "Menu", then reads
-// lines: N runs N frames; "OBJECT METHOD" presses a button and runs a frame.
+// The start: it lays out the "Menu" and "Game" scenes as the editor would, and reads typed lines.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -30,7 +29,6 @@ public static class Host {
 		return Show();
 	}
 
-	// The scene, each active text and image, and the player.
 	public static string Show() {
 		string screen = Engine.scene;
 		foreach (GameObject g in Engine.objects.Where(g => g.activeInHierarchy)) {

@@ -1,6 +1,7 @@
 using UnityEngine;
 using GoogleMobileAds.Api;
 public class Admana : MonoBehaviour {
+	BannerView bannerView;
 
 	// Use this for initialization
 	void Start () {
@@ -9,8 +10,11 @@ public class Admana : MonoBehaviour {
 	void RequestBanner(){
 		string ID="ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX";
 		// Banner anchored to the top; the request below loads it into this view.
-		BannerView bannerView = new BannerView(ID,AdSize.Banner,AdPosition.Top);
+		bannerView = new BannerView(ID,AdSize.Banner,AdPosition.Top);
 		AdRequest request =  new AdRequest.Builder().Build();
 		bannerView.LoadAd(request);
+	}
+	void OnDestroy(){
+		bannerView.Destroy();
 	}
 }

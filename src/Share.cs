@@ -23,6 +23,7 @@ public class Share : MonoBehaviour {
 		ScreenTexture.ReadPixels(new Rect(0,0,Screen.width,Screen.height),0,0);
 		ScreenTexture.Apply();
 		byte[] dataToSave = ScreenTexture.EncodeToPNG();
+		Destroy(ScreenTexture);
 		// Timestamped to the second, so two shares within one second write the same file.
 		string destination = Path.Combine(Application.persistentDataPath,System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss")+".png");
 		File.WriteAllBytes(destination,dataToSave);
@@ -37,7 +38,7 @@ public class Share : MonoBehaviour {
 			intentObject.Call<AndroidJavaObject>("setType","text/plain");
 			intentObject.Call<AndroidJavaObject>("putExtra",intentClass.GetStatic<string>("EXTRA_TEXT"),""+Mes);
 			intentObject.Call<AndroidJavaObject>("putExtra",intentClass.GetStatic<string>("EXTRA_SUBJECT"),"SUBJECT");
-			intentObject.Call<AndroidJavaObject>("setType","image/jpeg");
+			intentObject.Call<AndroidJavaObject>("setType","image/png");
 			AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
 			currentActivity.Call("startActivity",intentObject);

@@ -33,7 +33,6 @@ namespace UnityEngine {
 			pixels = new byte[width * height * 3];
 		}
 
-		// The screen is blank, so the pixels stay black.
 		public void ReadPixels(Rect source, int destX, int destY) {
 		}
 

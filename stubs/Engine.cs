@@ -12,7 +12,6 @@ namespace UnityEngine {
 		public static List<GameObject> objects = new List<GameObject>();
 		public static string scene, nextScene;
 		public static bool quit;
-		// Set by the start, which lays out the scenes.
 		public static Action<string> Layout;
 		static List<IEnumerator> endOfFrame = new List<IEnumerator>();
 		static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
@@ -21,6 +20,9 @@ namespace UnityEngine {
 			objects = new List<GameObject>();
 			scene = name;
 			nextScene = null;
+			foreach (MonoBehaviour s in started) {
+				Call(s, "OnDestroy", null);
+			}
 			started.Clear();
 			Layout(name);
 		}
@@ -63,6 +65,8 @@ namespace UnityEngine {
 		public static implicit operator bool(Object o) => !ReferenceEquals(o, null);
 		public static T Instantiate<T>(T original) where T : Object => (T)original.Copy();
 		public static T FindObjectOfType<T>() where T : Object => Engine.Active<T>().FirstOrDefault();
+		public static void Destroy(Object obj) {
+		}
 		internal virtual Object Copy() => (Object)MemberwiseClone();
 	}
 
@@ -121,7 +125,6 @@ namespace UnityEngine {
 		public void StartCoroutine(IEnumerator routine) => Engine.Run(routine);
 	}
 
-	// A child moves with its parent.
 	public class Transform : Component {
 		public Transform parent;
 		public Quaternion rotation;
@@ -178,7 +181,6 @@ namespace UnityEngine {
 		public static bool HasKey(string key) => Prefs().ContainsKey(key);
 		public static int GetInt(string key) => Prefs().GetValueOrDefault(key);
 
-		// Read at first use.
 		static Dictionary<string, int> Prefs() => prefs ??= File.Exists(file) ? File.ReadAllLines(file).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1])) : new Dictionary<string, int>();
 
 		public static void SetInt(string key, int value) {

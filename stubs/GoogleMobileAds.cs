@@ -1,4 +1,4 @@
-// Stand-in for the ad SDK (GoogleMobileAds.Api): no network call; a loaded banner is printed and kept.
+// Stand-in for the ad SDK (GoogleMobileAds.Api): no network call; a loaded banner is printed and counted until destroyed.
 using System;
 
 namespace GoogleMobileAds.Api {
@@ -21,6 +21,7 @@ namespace GoogleMobileAds.Api {
 
 	public class BannerView {
 		public static BannerView loaded;
+		public static int live;
 		public string adUnitId;
 		public AdSize size;
 		public AdPosition position;
@@ -33,7 +34,10 @@ namespace GoogleMobileAds.Api {
 
 		public void LoadAd(AdRequest request) {
 			loaded = this;
+			live++;
 			Console.WriteLine("banner: " + adUnitId + " " + size + " " + position);
 		}
+
+		public void Destroy() => live--;
 	}
 }

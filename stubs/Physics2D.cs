@@ -12,7 +12,6 @@ namespace UnityEngine {
 		internal List<Collider2D> inside = new List<Collider2D>();
 	}
 
-	// A box of size around its object's position.
 	public class Collider2D : Behaviour {
 		public Vector2 size = new Vector2(1, 1);
 		public bool isTrigger;

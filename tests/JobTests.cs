@@ -30,6 +30,7 @@ public class JobTests {
 			Begin("Menu");
 			Assert.Equal(press.Contains("Quit") ? "Menu True" : "Game False", Host.Do(press).Split(' ')[0] + " " + Engine.quit);
 		}
+		Assert.Equal(1, BannerView.live);
 	}
 
 	[Fact]
@@ -169,7 +170,7 @@ public class JobTests {
 		string uri = (string)((AndroidJavaObject)intent.values["EXTRA_STREAM"]).values["android.net.Uri"];
 		Assert.StartsWith("file://" + Application.persistentDataPath, uri);
 		Assert.Equal(new byte[] { 0, 0, 2, 128, 0, 0, 1, 104 }, File.ReadAllBytes(uri.Substring(7)).Skip(16).Take(8));
-		Assert.Equal("image/jpeg", intent.values["setType"]);
+		Assert.Equal("image/png", intent.values["setType"]);
 		Assert.Contains("Share []", Host.Show());
 	}
 }
