@@ -6,7 +6,7 @@ public class FruitGener : MonoBehaviour {
 	private float Min=2f;
 	private float Max=3f;
 	public ObjectPooler[] theobject;
-	private int platSelect;
+	private int fruitSelect;
 	// Use this for initialization
 	void Start () {
 		
@@ -16,14 +16,14 @@ public class FruitGener : MonoBehaviour {
 	void Update () {
 		// Fires whenever the target is further right, keeping items ahead of it.
 		if (transform.position.x<FruitGenerer.transform.position.x){
-			 platSelect=Random.Range(0,theobject.Length);
+			 fruitSelect=Random.Range(0,theobject.Length);
 			// Float Random.Range, so each gap is between 2 and 3 units.
 			distanceBetween=Random.Range(Min,Max);
 			transform.position= new Vector3(transform.position.x+distanceBetween,transform.position.y,transform.position.z);
-			GameObject newPlat= theobject[platSelect].GetObjectpool();
-			newPlat.transform.position=transform.position;
-			newPlat.transform.rotation=transform.rotation;
-			newPlat.SetActive(true);
+			GameObject newFruit= theobject[fruitSelect].GetObjectpool();
+			newFruit.transform.position=transform.position;
+			newFruit.transform.rotation=transform.rotation;
+			newFruit.SetActive(true);
 			
 		}
 	}

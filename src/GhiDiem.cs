@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class GhiDiem : MonoBehaviour {
 	public int pointAdd;
-	private AudioSource audi;
+	private AudioSource sound;
 	// Use this for initialization
 	void Start () {
-		audi= GetComponent<AudioSource>();
+		sound= GetComponent<AudioSource>();
 	}
 	void OnTriggerEnter2D(Collider2D other){ 
 		// Only the player scores; each new touch adds pointAdd again.
@@ -13,6 +13,6 @@ public class GhiDiem : MonoBehaviour {
             return;
         }
 		Score.AddPoint(pointAdd);
-		audi.Play();
+		sound.Play();
 	}
 }

@@ -4,15 +4,15 @@ using UnityEngine;
 public class ObjectPooler : MonoBehaviour {
 	public GameObject objectPooled;
 	public int PoolAmount;
-	private List<GameObject> objectPooleds ;
+	private List<GameObject> pooledObjects ;
 	// Use this for initialization
 	void Start () {
 
-		objectPooleds = new List<GameObject>();
+		pooledObjects = new List<GameObject>();
 		for (int i = 0; i <PoolAmount; i++){
 			GameObject obj=Instantiate(objectPooled);
 			obj.SetActive(false);
-			objectPooleds.Add(obj);
+			pooledObjects.Add(obj);
 		}
 	}
 	
@@ -20,14 +20,14 @@ public class ObjectPooler : MonoBehaviour {
 	/// Returns the first inactive object; if every one is active, the pool grows by one.
 	/// </summary>
 	public GameObject GetObjectpool(){
-		for (int i=0; i< objectPooleds.Count; i++){
-			if (!objectPooleds[i].activeInHierarchy){
-				return objectPooleds[i];
+		for (int i=0; i< pooledObjects.Count; i++){
+			if (!pooledObjects[i].activeInHierarchy){
+				return pooledObjects[i];
 			}
 		}
 		GameObject obj=Instantiate(objectPooled);
 			obj.SetActive(false);
-			objectPooleds.Add(obj);
+			pooledObjects.Add(obj);
 		return obj;
 	}
 

@@ -2,29 +2,29 @@ using UnityEngine.UI;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 public class PauseGame : MonoBehaviour {
-	bool pau=false;
+	bool paused=false;
 	public Sprite pause1,resume11;
-	Image im;
+	Image image;
 	// Use this for initialization
 	void Start () {
-		im=GetComponent<Image>();
+		image=GetComponent<Image>();
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if (pau==true){
+		if (paused==true){
 			// Zero timeScale freezes physics and Time.deltaTime, so the player's fall timer also
 			// stops.
 			Time.timeScale=0;
-			im.sprite=resume11;
-		}else if (pau==false){
+			image.sprite=resume11;
+		}else if (paused==false){
 			Time.timeScale=1;
-			im.sprite=pause1;
+			image.sprite=pause1;
 		}
 		
 	}
 	public void Pause(){
-		pau=!pau;
+		paused=!paused;
 		
 	}
 }

@@ -2,29 +2,29 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class VolumeOnOf : MonoBehaviour {
-	bool pau=false;
+	bool muted=false;
 	public Sprite pause1,resume11;
-	Image im;
+	Image image;
 	player play;
 	// Use this for initialization
 	void Start () {
 		play=FindObjectOfType<player>();
-		im=GetComponent<Image>();
+		image=GetComponent<Image>();
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if (pau==true){
+		if (muted==true){
 			// Mutes only the player's AudioSource; pickup sounds in GhiDiem still play.
 			play.GetComponent<AudioSource>().mute=true;
-			im.sprite=resume11;
-		}else if (pau==false){
+			image.sprite=resume11;
+		}else if (muted==false){
 			play.GetComponent<AudioSource>().mute=false;
-			im.sprite=pause1;
+			image.sprite=pause1;
 		}
 		
 	}
 	public void Pause(){
-		pau=!pau;
+		muted=!muted;
 	}
 }
