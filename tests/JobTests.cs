@@ -20,7 +20,7 @@ public class JobTests {
 	static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
 
 	[Fact]
-	public void J1_J15_MenuWithItsBannerStartsAndQuits() {
+	public void MenuWithItsBannerStartsAndQuits() {
 		Begin("Menu");
 		PlayerPrefs.SetInt("ScoreBegin", 7);
 		Host.Do("1");
@@ -34,7 +34,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J2_J5_RunAndJumpOnlyFromGroundWithTheCamera() {
+	public void RunAndJumpOnlyFromGroundWithTheCamera() {
 		player p = Begin("Game");
 		Rigidbody2D body = p.GetComponent<Rigidbody2D>();
 		Host.Do("30");
@@ -52,7 +52,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J3_FiveSecondsInTheAirEndTheRun() {
+	public void FiveSecondsInTheAirEndTheRun() {
 		player p = Begin("Game");
 		p.transform.position = new Vector3(0, 1000, 0);
 		Host.Do("60");
@@ -66,7 +66,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J4_J8_J9_HazardAndItemsAnswerThePlayerOnlyAndScoreFromScoreBegin() {
+	public void HazardAndItemsAnswerThePlayerOnlyAndScoreFromScoreBegin() {
 		player p = Begin("Game");
 		PlayerPrefs.SetInt("ScoreBegin", 4);
 		Host.Do("1");
@@ -89,7 +89,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J6_PlatformsAreGeneratedAndRecycled() {
+	public void PlatformsAreGeneratedAndRecycled() {
 		player p = Begin("Game");
 		Host.Do("1");
 		Transform generator = GameObject.Find("PlatformGenerator").transform;
@@ -108,7 +108,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J7_ItemsArePlacedAheadAndHiddenOutOfView() {
+	public void ItemsArePlacedAheadAndHiddenOutOfView() {
 		Begin("Game");
 		Host.Do("10");
 		float[] xs = Engine.Active<DesFruit>().Select(f => f.transform.position.x).ToArray();
@@ -129,7 +129,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J9_J10_GameOverScreenAndBestScoreKeptOverARestart() {
+	public void GameOverScreenAndBestScoreKeptOverARestart() {
 		PlayerPrefs.DeleteAll();
 		string[] s = Play("StartGame NewScene", "200", "GameOver RePlaayerr", "200", "GameOver QuitMain", "StartGame QuitGame");
 		Assert.Matches(@"^Game \| FinalScore: ([1-9]\d*) \| BestScore: \1 ", s[2]);
@@ -139,7 +139,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J11_J12_J13_PauseAndSoundToggleAndTheBackgroundScrolls() {
+	public void PauseAndSoundToggleAndTheBackgroundScrolls() {
 		player p = Begin("Game");
 		p.transform.position = new Vector3(0, 1000, 0);
 		Material background = Get<Renderer>("Background").material;
@@ -157,7 +157,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J14_ShareSavesAScreenshotAndSendsItOnce() {
+	public void ShareSavesAScreenshotAndSendsItOnce() {
 		Begin("Game");
 		Host.Do("120");
 		AndroidJavaObject.started.Clear();
